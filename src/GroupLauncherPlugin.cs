@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Act.UI;
 using Act.UI.Core;
@@ -91,7 +90,7 @@ namespace GroupLauncher
                     {
                         // Only the first returned group is used. An empty list that isn't null
                         // makes the indexer throw, and the outer catch logs it as an error.
-                        contactList = (ContactList)groups[0].GetContacts(new SortCriteria[] {});
+                        contactList = groups[0].GetContacts(new SortCriteria[] {});
                         
                         // Force the contact list to be filtered on the new group
                         actApplication.UILookupManager.LookupContacts(contactList);
@@ -165,7 +164,7 @@ namespace GroupLauncher
                 
                 CommandBarControls controls = this.actApplication.Explorer.CommandBarCollection[Properties.Resources.MenuCommands_MenuCommands_AfterLogon_Title].ControlCollection;
 
-                CommandBarButton button = new CommandBarButton(Text, Text, (EventHandler)null, Name, (Image)null, (Image)null);
+                CommandBarButton button = new CommandBarButton(Text, Text, null, Name, null, null);
                 
                 // Make it so the toolbar button doesn't look bad in ACT 8+...
                 button.DisplayStyle = Act.UI.Core.CommandBarControl.ItemDisplayStyle.DefaultLook;
