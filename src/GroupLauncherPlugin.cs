@@ -68,29 +68,25 @@ namespace GroupLauncher
     		try
     		{	
                 // Load config
-                GroupLauncherConfig config = null;
                 ConfigManager configManager = new ConfigManager();
-                config = configManager.LoadConfig();
+                GroupLauncherConfig config = configManager.LoadConfig();
                 // Falls back to defaults when no config could be loaded, so a fresh install, where
                 // EnableGroupLauncher keeps its default, doesn't throw here.
                 if (config == null)
                     config = new GroupLauncherConfig();
                 
-                GroupList groups = null;
-                ContactList contactList = null;
-
-                // Get the group that the button opens
+                // Get the configured group
                 if (config.EnableGroupLauncher)
                 {
                     // Passes a single id with no sort criteria; the result is checked for null
                     // before indexing.
-                    groups = actApplication.ActFramework.Groups.GetGroupsByID(new SortCriteria[] {}, new Guid[] {config.GroupId});
+                    GroupList groups = actApplication.ActFramework.Groups.GetGroupsByID(new SortCriteria[] {}, new Guid[] {config.GroupId});
                     
                     if (groups != null)
                     {
                         // Only the first returned group is used. An empty list that isn't null
                         // makes the indexer throw, and the outer catch logs it as an error.
-                        contactList = groups[0].GetContacts(new SortCriteria[] {});
+                        ContactList contactList = groups[0].GetContacts(new SortCriteria[] {});
                         
                         // Force the contact list to be filtered on the new group
                         actApplication.UILookupManager.LookupContacts(contactList);

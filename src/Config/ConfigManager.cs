@@ -27,8 +27,6 @@ namespace GroupLauncher.Config
 
         private void Initialize()
         {
-            _fileLocation = "";
-
             // The settings folder sits under the roaming application data folder and is created if
             // it is absent, so the first save has a directory to write into.
             _fileLocation = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\GroupLauncher";
